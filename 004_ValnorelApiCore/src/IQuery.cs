@@ -1,0 +1,6 @@
+namespace Valnorel.Api.Core
+{
+    public interface IQuery<TResult>
+    {
+    }
+}
