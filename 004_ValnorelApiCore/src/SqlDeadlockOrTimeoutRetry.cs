@@ -19,7 +19,7 @@ namespace Valnorel.Api.Core
                 {
                     return await action();
                 }
-                catch (SqlException t) when (attempt < MaxAttempts && (t.Number == 1205 || t.Number == -2))
+                catch (SqlException e) when (attempt < MaxAttempts && (e.Number == 1205 || e.Number == -2))
                 {
                 }
 
