@@ -33,14 +33,14 @@ namespace Valnorel.Api.Collections
 
             // Dapper runs on the context's underlying connection, bypassing Entity Framework
             // change tracking.
-            var args = await this.databaseContext.Database.Connection.QueryAsync<WeeklyReleaseTime>(
+            var rows = await this.databaseContext.Database.Connection.QueryAsync<WeeklyReleaseTime>(
                 Sql,
                 sqlParameters);
 
             // Rows come back in no guaranteed order; sorting by HourOfWeek gives callers the slots
             // in weekly sequence.
             var weeklyReleaseTimes =
-                args.OrderBy(c => c.HourOfWeek)
+                rows.OrderBy(row => row.HourOfWeek)
                 .ToList();
 
             // An empty result is treated as a data error rather than a valid state, so callers
