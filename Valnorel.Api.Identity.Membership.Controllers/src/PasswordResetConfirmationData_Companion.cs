@@ -15,8 +15,6 @@ namespace Valnorel.Api.Identity.Membership.Controllers
         {
             var modelState = new ModelStateDictionary();
 
-            // ReSharper disable once UnusedVariable
-            var userId = target.UserId;
             // The user id is wrapped without any check here, so it never adds an entry to the
             // model state.
             target.UserIdObject = new UserId(target.UserId);
